@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -18,7 +19,6 @@ namespace RecompfulJoe2
             Text = "Recompful Joe 2 Launcher";
             ClientSize = new Size(900, 540);
             BackColor = Color.Black;
-            // A snapshot form takes no input.
             Enabled = !snapshot;
             widgets.Add(new Widget { Kind = Kind.Chip, Group = "Game" });
             widgets.Add(new Widget { Kind = Kind.Button, Group = "Game", Text = "Game folder", Value = dataPath ?? "not set" });
@@ -45,14 +45,28 @@ namespace RecompfulJoe2
             return bmp;
         }
 
-        // Lays the widgets out from the client size and paints each under its group's header.
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            Widget x = widgets.Find(v => v.R.Contains(e.Location));
+            if (x == null) return;
+            if (x.Kind == Kind.Toggle) x.Value = x.Value == "On" ? "Off" : "On";
+            else if (x.Kind == Kind.Button)
+            {
+                FolderBrowserDialog dialog = new FolderBrowserDialog();
+                if (dialog.ShowDialog() == DialogResult.OK) { x.Value = dataPath = dialog.SelectedPath; CheckReady(); }
+            }
+            else if (x.Kind == Kind.Big && state == "ready")
+                Process.Start(Path.Combine(dataPath, "RecompfulJoe2.exe"), widgets[2].Value == "On" ? "--fullscreen" : "");
+            Invalidate();
+        }
+
+        // Lays the widgets out from the client size and paints them.
         protected override void OnPaint(PaintEventArgs e)
         {
             int w = ClientSize.Width;
             int h = ClientSize.Height;
             float y = h / 20f;
             string group = null;
-            StringFormat center = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
             foreach (Widget x in widgets)
             {
                 if (x.Kind == Kind.Big) x.R = new RectangleF(w * 0.65f, h * 0.75f, w * 0.3f, h * 0.18f);
@@ -64,7 +78,7 @@ namespace RecompfulJoe2
                 }
                 bool lit = x.Kind == Kind.Toggle ? x.Value == "On" : state == "ready";
                 e.Graphics.FillRectangle(x.Kind == Kind.Button ? Brushes.SlateGray : lit ? Brushes.SeaGreen : Brushes.DimGray, x.R);
-                e.Graphics.DrawString(x.Value == null ? x.Text : x.Text + ": " + x.Value, x.Kind == Kind.Big ? big : Font, Brushes.White, x.R, center);
+                TextRenderer.DrawText(e.Graphics, x.Value == null ? x.Text : x.Text + ": " + x.Value, x.Kind == Kind.Big ? big : Font, Rectangle.Round(x.R), Color.White);
             }
         }
     }
