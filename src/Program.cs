@@ -20,11 +20,11 @@ namespace RecompfulJoe2
             for (int i = 0; i < args.Length; i++)
             {
                 // A repeated flag overwrites the earlier value, unknown arguments are ignored, and
-                // a flag given last without its value is skipped.
+                // a flag given last without its value, or a bad size, is skipped.
                 if (args[i] == "--data" && i + 1 < args.Length) dataPath = args[++i];
                 else if (args[i] == "--snapshot" && i + 1 < args.Length) snapPath = args[++i];
                 else if (args[i] == "--state" && i + 1 < args.Length) state = args[++i];
-                else if (args[i] == "--size" && i + 1 < args.Length) { string[] wh = args[++i].Split('x'); w = int.Parse(wh[0]); h = int.Parse(wh[1]); }
+                else if (args[i] == "--size" && i + 1 < args.Length) { string[] wh = args[++i].Split('x'); if (wh.Length > 1 && int.TryParse(wh[0], out int pw) && int.TryParse(wh[1], out int ph)) { w = pw; h = ph; } }
             }
 
             // Both calls must come before any form is created.
