@@ -55,8 +55,7 @@ namespace RecompfulJoe2
                 // A failure to write the log is swallowed so the message box still appears.
                 try
                 {
-                    string logDir = Path.GetTempPath();
-                    File.WriteAllText(Path.Combine(logDir, "RecompfulJoe2-launcher-error.log"), ex.ToString());
+                    File.WriteAllText(Path.Combine(Path.GetTempPath(), "RecompfulJoe2-launcher-error.log"), ex.ToString());
                 }
                 catch { }
 
