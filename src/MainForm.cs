@@ -47,7 +47,7 @@ namespace RecompfulJoe2
 
         protected override void OnMouseClick(MouseEventArgs e)
         {
-            Widget x = widgets.Find(v => v.R.Contains(e.Location));
+            Widget x = widgets.Find(v => v.Bounds.Contains(e.Location));
             if (x == null) return;
             if (x.Kind == Kind.Toggle) x.Value = x.Value == "On" ? "Off" : "On";
             else if (x.Kind == Kind.Button)
@@ -69,16 +69,16 @@ namespace RecompfulJoe2
             string group = null;
             foreach (Widget x in widgets)
             {
-                if (x.Kind == Kind.Big) x.R = new RectangleF(w * 0.65f, h * 0.75f, w * 0.3f, h * 0.18f);
+                if (x.Kind == Kind.Big) x.Bounds = new RectangleF(w * 0.65f, h * 0.75f, w * 0.3f, h * 0.18f);
                 else
                 {
                     if (x.Group != group) { e.Graphics.DrawString(group = x.Group, Font, Brushes.Silver, w / 20f, y); y += h / 15f; }
-                    x.R = new RectangleF(w / 20f, y, w / 2f, h / 10f);
+                    x.Bounds = new RectangleF(w / 20f, y, w / 2f, h / 10f);
                     y += h / 7f;
                 }
                 bool lit = x.Kind == Kind.Toggle ? x.Value == "On" : state == "ready";
-                e.Graphics.FillRectangle(x.Kind == Kind.Button ? Brushes.SlateGray : lit ? Brushes.SeaGreen : Brushes.DimGray, x.R);
-                TextRenderer.DrawText(e.Graphics, x.Value == null ? x.Text : x.Text + ": " + x.Value, x.Kind == Kind.Big ? big : Font, Rectangle.Round(x.R), Color.White);
+                e.Graphics.FillRectangle(x.Kind == Kind.Button ? Brushes.SlateGray : lit ? Brushes.SeaGreen : Brushes.DimGray, x.Bounds);
+                TextRenderer.DrawText(e.Graphics, x.Value == null ? x.Text : x.Text + ": " + x.Value, x.Kind == Kind.Big ? big : Font, Rectangle.Round(x.Bounds), Color.White);
             }
         }
     }

@@ -12,7 +12,7 @@ namespace RecompfulJoe2 {
         /// <summary>
         /// Where this option sits on screen, as float coordinates.
         /// </summary>
-        public RectangleF R;
+        public RectangleF Bounds;
         public Kind Kind;
         public Widget() {}
     }
